@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Memo : MonoBehaviour {
+
+	/// <summary>
+	/// Kept across scene loads. LevelButton writes it and LevelMapSwitch reads it.
+	/// </summary>
+	public static int memories = 0; // nothing havedone
+
+	void Awake()
+	{
+		DontDestroyOnLoad (gameObject);
+	}
+}

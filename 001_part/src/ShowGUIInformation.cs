@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ShowGUIInformation : MonoBehaviour {
+
+	private void Show () {
+
+	}
+}
