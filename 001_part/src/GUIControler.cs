@@ -208,8 +208,7 @@ public class GUIControler : MonoBehaviour {
 			return;
 		}
 		
-		// Unlike the other Active methods, this one never deactivates guiWorld, so World stays in
-		// whatever state it was in.
+        guiWorld.SetActive(false);
 		guiInformation.SetActive(false);
 		guiMap.SetActive(false);
 		guiReadyBattle.SetActive(false);

@@ -3,6 +3,6 @@ using UnityEngine;
 public class ShowGUIInformation : MonoBehaviour {
 
 	private void Show () {
-
+		GUIControler.theOneGUIControler.ActiveInformation ();
 	}
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Rage bar fields; no update logic yet.
+/// Rage bar of the lead card: its Angry over the rage a skill needs.
 /// </summary>
 [System.Serializable]
 public class angry : MonoBehaviour
@@ -15,7 +15,16 @@ public class angry : MonoBehaviour
 	}
 	// Update is called once per frame
 	public void Update () {		
+		// The lead is found from LeadPos, as bloodslid finds it; SkillClick lights a skill at 6.
+		if(nowPLAYER){
+			allangry=6;
+			nowangry=nowPLAYER.Angry;
+			angrychange();
+		}
+		else
+			nowPLAYER = LeadPos.GetComponentInChildren(typeof(PlayerCard)) as PlayerCard;
 	}
 	public void angrychange () {
+		angrySlider.value = (nowangry/allangry);
 	}
 }
