@@ -9,7 +9,7 @@ namespace UnityEngine
 	public class Object
 	{
 		internal bool destroyed;
-		public string name { get; set; }
+		public virtual string name { get; set; }
 
 		// A destroyed object reads as false and equals null, as in Unity.
 		public static implicit operator bool(Object o) { return !ReferenceEquals(o, null) && !o.destroyed; }
@@ -133,7 +133,7 @@ namespace UnityEngine
 		private GameObject owner;
 		public GameObject gameObject { get { return owner; } internal set { owner = value; } }
 		public Transform transform { get { return owner.transform; } }
-		public new string name { get { return owner.name; } set { owner.name = value; } }
+		public override string name { get { return owner.name; } set { owner.name = value; } }
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 		/// <summary>Unity 4's property: whether the object is active.</summary>
 		public bool active { get { return owner.activeInHierarchy; } set { owner.SetActive(value); } }
