@@ -156,7 +156,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a script method; an exception is logged and the frame goes on.</summary>
-		public static object Call(object target, MethodInfo m)
+		internal static object Call(object target, MethodInfo m)
 		{
 			try {
 				return m.Invoke(target, null);

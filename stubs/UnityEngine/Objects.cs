@@ -136,7 +136,7 @@ namespace UnityEngine
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 		/// <summary>Unity 4's property: whether the object is active.</summary>
-		public bool active { get { return owner.activeInHierarchy; } set { owner.SetActive(value); } }
+		public bool active { get { return owner.activeInHierarchy; } }
 		public AudioSource audio { get { return owner.audio; } }
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }

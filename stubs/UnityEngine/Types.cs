@@ -26,7 +26,6 @@ namespace UnityEngine
 	public struct Vector3
 	{
 		public float x, y, z;
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
@@ -180,9 +179,8 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool mute;
-		public bool isPlaying;
 		public AudioClip lastOneShot;
-		public void Play() { isPlaying = true; }
+		public void Play() { }
 		public void PlayOneShot(AudioClip oneShot) { lastOneShot = oneShot; }
 	}
 
