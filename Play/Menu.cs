@@ -81,7 +81,7 @@ static class Menu
 			"levelMapMinY", -1f, "levelMapMaxY", 1f, "multiplierX", 0.01f, "multiplierY", 0.01f), "startDrag", "endDrag");
 		Trigger(area, Add<DragLevelMapByMaterialOffset>(area, "levelMapMatrial", new Material { name = "Levels Map" },
 			"levelMapMinX", 0f, "levelMapMaxX", 1f, "levelMapMinY", 0f, "levelMapMaxY", 1f, "multiplierX", 0.001f, "multiplierY", 0.001f), "startDrag", "endDrag");
-		Tap<NextLevelButton>("Next Level", map.transform, 3.5f, -2.5f, "Click");
+		Tap<NextLevelButton>("Next Level", map.transform, 3.5f, -2.5f, "Click").GetComponent<UIButton>().onClick.Add(new EventDelegate(slide, "SwitchShow"));
 
 		Add<LevelLabelSwitch>(ready, "sprite", Sprite("Level Label", ready.transform, "", 0, 2), "spriteName", Names("Levels Label_0", 6));
 		Add<ReadyBattleTeamSprite>(ready, "teamSprites", Sprites("Ready Team ", ready.transform, 3, 0));

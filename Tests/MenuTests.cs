@@ -169,6 +169,8 @@ public class MenuTests : Play
 		Assert.Equal("Team Roles_Sonax(Leader)", Get<UISprite>("Ready Team 0").spriteName);
 		Do("tap Ready Back", "tap Next Level");
 		Assert.Equal(3, PlayerPrefsReader.goLevel);
+		Do("tap Ready Back", "wait 1.2");
+		Assert.Equal(Vector3.zero, Find("Level Map").transform.localPosition);
 	}
 
 	[Fact]
