@@ -208,12 +208,13 @@ namespace UnityEngine
 	}
 
 	/// <summary>A running coroutine; it waits for null (a frame), WaitForSeconds in game time, or
-	/// another Coroutine to end.</summary>
+	/// another Coroutine to end, going on in the frame that one ends.</summary>
 	public sealed class Coroutine
 	{
 		internal readonly MonoBehaviour owner;
 		private readonly IEnumerator routine;
 		internal bool done;
+		internal string method;
 		private int afterFrame;
 		private object waitFor;
 		private float until;
@@ -241,7 +242,13 @@ namespace UnityEngine
 				Debug.LogException(e);
 				more = false;
 			}
-			if (!more) { done = true; return; }
+			if (!more) {
+				done = true;
+				foreach (Coroutine co in Engine.coroutines.ToArray()) {
+					if (co.waitFor == this && !co.done) co.Step();
+				}
+				return;
+			}
 			afterFrame = Engine.frameCount;
 			waitFor = routine.Current;
 			if (waitFor is WaitForSeconds wait) until = Time.time + wait.seconds;

@@ -176,7 +176,17 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName)
 		{
-			return StartCoroutine((System.Collections.IEnumerator)Engine.Call(this, Engine.Method(GetType(), methodName)));
+			Coroutine co = StartCoroutine((System.Collections.IEnumerator)Engine.Call(this, Engine.Method(GetType(), methodName)));
+			co.method = methodName;
+			return co;
+		}
+
+		/// <summary>Stops the coroutines of this behaviour started by that method's name.</summary>
+		public void StopCoroutine(string methodName)
+		{
+			foreach (Coroutine co in Engine.coroutines) {
+				if (co.owner == this && co.method == methodName) co.done = true;
+			}
 		}
 	}
 
