@@ -87,6 +87,8 @@ public class MenuTests : Play
 		Assert.True(Shown("Team"));
 		Do("tap Teammate 0");
 		Assert.Equal(-1, PlayerPrefsReader.teammate0Index);
+		Do("press Character 0", "release Character 0", "press Character 0", "wait 0.05", "release Character 0", "tap Teammate 0");
+		Assert.Equal(0, PlayerPrefsReader.teammate0Index);
 	}
 
 	[Fact]
@@ -107,7 +109,8 @@ public class MenuTests : Play
 		Do("press Character 2", "wait 0.2", "release Character 2");
 		Assert.True(Shown("Information"));
 		Do("tap Back");
-		Mark(3, 0, 4, 4);
+		Mark(3, 0);
+		Do("press Character 4", "release Character 4", "press Character 4", "wait 0.05", "release Character 4");
 		Assert.Equal("Sole_Select", Get<UISprite>("Sole Select 3").spriteName);
 		Assert.Equal("Sole_CantSelect", Get<UISprite>("Sole Select 0").spriteName);
 		Assert.Equal("Sole_NotSelect", Get<UISprite>("Sole Select 4").spriteName);

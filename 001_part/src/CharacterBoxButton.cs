@@ -28,10 +28,11 @@ public class CharacterBoxButton : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Each press starts a new timer, and earlier timers are never stopped.
+	/// Each press starts a new timer and stops the one an earlier press left running.
 	/// </summary>
 	public void OnButtonPress() {
 		isPressing = true;
+		StopCoroutine("PressTimer");
 		StartCoroutine("PressTimer");
 	}
 	

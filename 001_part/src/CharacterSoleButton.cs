@@ -28,6 +28,7 @@ public class CharacterSoleButton : MonoBehaviour {
 	
 	public void OnButtonPress() {
         isPressing = true;
+        StopCoroutine("PressTimer");
         // Starting by name works because PressTimer returns IEnumerator. Renaming the method
         // breaks this silently.
         StartCoroutine("PressTimer");
