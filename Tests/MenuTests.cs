@@ -164,9 +164,10 @@ public class MenuTests : Play
 		Assert.Equal(1, PlayerPrefsReader.goLevel);
 		Do("tap Level 2");
 		Assert.Equal(2, PlayerPrefsReader.goLevel);
-		Assert.Equal(-6f, Find("Level Map").transform.localPosition.y);
+		Assert.InRange(Find("Level Map").transform.localPosition.y, -1f, -0.1f);
 		Assert.False(Shown("ReadyBattle"));
 		Do("wait 1.1");
+		Assert.Equal(-6f, Find("Level Map").transform.localPosition.y);
 		Assert.True(Shown("ReadyBattle") && Shown("Map"));
 		Assert.Equal("Levels Label_02", Get<UISprite>("Level Label").spriteName);
 		Assert.Equal("Team Roles_Sonax(Leader)", Get<UISprite>("Ready Team 0").spriteName);

@@ -54,6 +54,7 @@ public class ShowLevelMap : MonoBehaviour
         if (isShow)
         {
             transform.localPosition = showPosition;
+            moveTime = timeLength;
         }
         else
         {
