@@ -204,6 +204,10 @@ public class BattleTests : BattlePlay
 		Do("tap Map Tab");
 		Assert.Equal(2, PlayerPrefsReader.finishedLevel);
 		Assert.True(Get<UIButton>("Level 2").isEnabled);
+		Do("tap Level 1", "wait 1.1", "tap Start Battle");
+		KillAll();
+		Do("tap Win Back", "tap Map Tab");
+		Assert.Equal(2, PlayerPrefsReader.finishedLevel);
 	}
 
 	[Fact]

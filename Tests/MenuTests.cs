@@ -285,7 +285,8 @@ public class SavedProgressTests : Play
 
 	[Theory]
 	[InlineData(2, 2, 3, 3, 3)]
-	[InlineData(1, 3, 2, 3, 2)]
+	[InlineData(1, 3, 2, 3, 3)]
+	[InlineData(1, 0, 2, 0, 2)]
 	[InlineData(4, 5, 5, 5, 5)]
 	public void WinLevelUnlocksOrStepsOnOrStaysAtTheLast(int go, int finished, int newGo, int newFinished, int memo)
 	{

@@ -21,8 +21,8 @@ public class LevelButton : MonoBehaviour
 		if (PlayerPrefsReader.finishedLevel >= openFinishedLevel)
 		{
 			PlayerPrefsReader.goLevel = goLevel;
-			// LevelMapSwitch.Start reads this back as finishedLevel.
-			Memo.memories = goLevel;
+			// LevelMapSwitch.Start reads this back as finishedLevel, so replaying a level keeps it.
+			Memo.memories = PlayerPrefsReader.finishedLevel;
 			Debug.Log(PlayerPrefsReader.goLevel);
 			showLevelMap.SwitchShow();
 			StartCoroutine("WaitLevelMapHide");

@@ -19,7 +19,7 @@ public class informationSet : MonoBehaviour
 		}
 		else{
 			// Playing the furthest unlocked level unlocks the next and moves to it; replaying an
-			// earlier one only steps goLevel forward.
+			// earlier one only steps goLevel forward, never taking finishedLevel back.
 			if(PlayerPrefsReader.goLevel== PlayerPrefsReader.finishedLevel){
 				PlayerPrefsReader.finishedLevel=PlayerPrefsReader.goLevel+1;
 				PlayerPrefsReader.goLevel = PlayerPrefsReader.finishedLevel;
@@ -28,7 +28,7 @@ public class informationSet : MonoBehaviour
 			}
 			else{
 				PlayerPrefsReader.goLevel+=1;
-				Memo.memories = PlayerPrefsReader.goLevel;
+				Memo.memories = Mathf.Max(PlayerPrefsReader.goLevel, PlayerPrefsReader.finishedLevel);
 				Debug.Log(Memo.memories);
 			}
 		}
