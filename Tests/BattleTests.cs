@@ -106,6 +106,23 @@ public class BattleTests : BattlePlay
 		Assert.Equal(third, Card(3).PlayerBlood);
 	}
 
+	[Fact]
+	public void AStoppedTimerHoldsTheMonstersStrikeAndHurtUntilItRuns()
+	{
+		Battle(1);
+		Until(() => Front() != null);
+		MonsterCard m = Front();
+		int blood = Card(1).PlayerBlood, monster = m.MonsterBlood;
+		GameTimer.TimerSwitch = false;
+		m.StartCoroutine(m.BloodDown(2));
+		Do("wait 5");
+		Assert.Equal(new[] { blood, monster }, new[] { Card(1).PlayerBlood, m.MonsterBlood });
+		GameTimer.TimerSwitch = true;
+		Do("wait 0.5");
+		Assert.InRange(blood - Card(1).PlayerBlood, 3, 4);
+		Assert.Equal(monster - 2, m.MonsterBlood);
+	}
+
 	static MonsterCard OpenDuel()
 	{
 		Battle(1);

@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// While TimerSwitch is false, TimeStop, TimeWait and TimeCheck call one another in a loop, adding
-/// one to InGo about every 0.2 seconds.
+/// one to InGo about every 0.2 seconds; each waits for the next, so TimeStop ends once it is true.
 /// </summary>
 public class GameTimer : MonoBehaviour
 {
@@ -16,7 +16,7 @@ public class GameTimer : MonoBehaviour
 	public virtual IEnumerator TimeStop (){
 		if(TimerSwitch==false){
 			yield return new WaitForSeconds (0.1f );
-			StartCoroutine(TimeWait());
+			yield return StartCoroutine(TimeWait());
 		}
 		else { //TimerSwitch為true(什麼都不發生)
 			yield return new WaitForSeconds(0.01f);
@@ -27,15 +27,16 @@ public class GameTimer : MonoBehaviour
 		InGo ++;
 		if(TimerSwitch==false){
 			yield return new WaitForSeconds (0.1f );
-			TimeCheck();
+			yield return TimeCheck();
 		}
 		else yield break;
 	}
-	public virtual void TimeCheck (){ //一退三檢查
+	public virtual Coroutine TimeCheck (){ //一退三檢查
 		if(TimerSwitch==false){
-			StartCoroutine(TimeStop());
+			return StartCoroutine(TimeStop());
 		}
 		else {
+			return null;
 		}
 	}
 }
