@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -31,6 +33,8 @@ public class BattleTests : BattlePlay
 	[Fact]
 	public void BossStageBringsTheBossLastAndItsDeathWinsTheBattle()
 	{
+		var printed = new StringWriter();
+		Console.SetOut(printed);
 		Battle(5);
 		Assert.Equal("5-1", Get<UISprite>("Wave").spriteName);
 		for (int i = 0; i < 20; i++) {
@@ -46,6 +50,7 @@ public class BattleTests : BattlePlay
 		KillAll();
 		Assert.True(testbutton.BossDie);
 		Assert.False(Shown("BossBlood"));
+		Assert.DoesNotContain("bloodslid", printed.ToString());
 	}
 
 	[Fact]
@@ -104,6 +109,20 @@ public class BattleTests : BattlePlay
 		third = Card(3).PlayerBlood;
 		Do("wait 8");
 		Assert.Equal(third, Card(3).PlayerBlood);
+	}
+
+	[Fact]
+	public void TeammatesDyingWhileTheirMarkersAreHiddenLoseTheirMarkers()
+	{
+		var printed = new StringWriter();
+		Console.SetOut(printed);
+		Battle(1);
+		Card(2).StartCoroutine(Card(2).BloodDown(100));
+		Card(3).StartCoroutine(Card(3).BloodDown(100));
+		Do("wait 4");
+		Assert.DoesNotContain("CloseTip", printed.ToString());
+		Assert.DoesNotContain(Engine.objects, g => g.name == "Attack Tips02");
+		Assert.True(Shown("Attack Tips01") && !Shown("Attack Tips03"));
 	}
 
 	[Fact]

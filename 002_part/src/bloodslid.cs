@@ -38,9 +38,11 @@ public class bloodslid : MonoBehaviour
 		else if( !nowBOSS && ItsBos ){
 			// Boss bars read from BigPos; the bar stays empty until a monster is present.
 			nowBOSS = BigPos.GetComponentInChildren(typeof(MonsterCard)) as MonsterCard;
-			allblood=nowBOSS.MyStory[2];
-			nowblood=nowBOSS.MonsterBlood;
-			bloodchange();
+			if(nowBOSS){
+				allblood=nowBOSS.MyStory[2];
+				nowblood=nowBOSS.MonsterBlood;
+				bloodchange();
+			}
 		}
 	}
 	/// <summary>

@@ -115,11 +115,11 @@ public class mouseclick : MonoBehaviour
 	public virtual void CloseTip (int DeadOne){
 		if(DeadOne==2){
 			Debug.Log("2DEAD");
-			var CloseAtk = GameObject.Find ("Attack Tips02").transform.gameObject;
+			var CloseAtk = ATKTip02.gameObject;
 			Destroy(CloseAtk);
 		}
 		// Slot two's marker is destroyed, while slot three's is only deactivated.
-		if(DeadOne==3)GameObject.Find ("Attack Tips03").SetActive (false);
+		if(DeadOne==3)ATKTip03.gameObject.SetActive (false);
 	}
 	/// <summary>
 	/// An attack starts only if that slot's marker is showing, so a card cannot attack before its
