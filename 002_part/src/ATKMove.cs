@@ -41,9 +41,8 @@ public class ATKMove : MonoBehaviour
 		float distance = Vector3.Distance(transform.position,atXYZ.position);
 		if(distance<0.1f){ //抵達目的地
 			StartMove=false;
-			// Leaves lerp at 0.1 rather than 0, so the next attack starts a tenth of the way
-			// along.
-			lerp = 0.1f;
+			// Back to 0, so the next attack starts from the start point.
+			lerp = 0.0f;
 			StartCoroutine(Back());
 			
 		}

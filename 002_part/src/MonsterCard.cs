@@ -40,6 +40,8 @@ public class MonsterCard : MonsterClass
 
     public bool Boss;
 
+    private bool reachedA;
+
     public MonsterCard()
     {
         lerp = 0.1f;
@@ -304,17 +306,14 @@ public class MonsterCard : MonsterClass
 
     public override void HurtSet()
     {
-        bool reachedA;
-        reachedA = default(bool);
-
         float distA = Vector3.Distance(transform.position, a);
         float distB = Vector3.Distance(transform.position, b);
         // lerp only grows and is clamped to 1, so each shake moves faster over time.
         lerp += Time.deltaTime * speed;
         lerp = Mathf.Clamp01(lerp);
 
-        // Within 0.05 of a, the card heads toward b. Within 0.05 of b, or in between, it heads
-        // toward a.
+        // Within 0.05 of a, the card turns toward b, and within 0.05 of b back toward a; in
+        // between it keeps its way.
         if (!(distA >= 0.05f)) reachedA = true;
         if (!(distB >= 0.05f)) reachedA = false;
         if (!reachedA)

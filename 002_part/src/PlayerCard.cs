@@ -52,6 +52,8 @@ public class PlayerCard : MonoBehaviour {
 
 	public GameTimer GTimer;
 
+	private bool reachedA;
+
 	public virtual void Start() {
 		GTimer = (GameTimer)GameObject.Find("Time").transform.GetComponentInChildren(typeof(GameTimer));
 	}
@@ -62,10 +64,11 @@ public class PlayerCard : MonoBehaviour {
 			b = transform.position - new Vector3(0.5f, 0, 0);
 			HurtAc = 3;
 		} else if (HurtAc == 3) {
-			// The same shake as MonsterCard.HurtSet: toward a, and toward b once a is reached.
+			// The same shake as MonsterCard.HurtSet: toward a, toward b once a is reached, and back.
 			lerp = Mathf.Clamp01(lerp + Time.deltaTime * speed);
-			Vector3 goal = Vector3.Distance(transform.position, a) < 0.05f && Vector3.Distance(transform.position, b) >= 0.05f ? b : a;
-			transform.position = Vector3.Lerp(transform.position, goal, lerp);
+			if (Vector3.Distance(transform.position, a) < 0.05f) reachedA = true;
+			if (Vector3.Distance(transform.position, b) < 0.05f) reachedA = false;
+			transform.position = Vector3.Lerp(transform.position, reachedA ? b : a, lerp);
 		}
 	}
 
