@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
@@ -104,10 +103,10 @@ public class MonsterCard : MonsterClass
     public override void positionRE()
     {
         Transform parentTransform = GameObject
-            .Find(RuntimeServices.op_Addition(MonsterName, "(Clone)"))
+            .Find(MonsterName + "(Clone)")
             .transform.parent;
         Transform monsterTransform = GameObject
-            .Find(RuntimeServices.op_Addition(MonsterName, "(Clone)")).transform;
+            .Find(MonsterName + "(Clone)").transform;
 
         float parentX = parentTransform.position.x;
         Vector3 position = monsterTransform.position;
@@ -244,7 +243,7 @@ public class MonsterCard : MonsterClass
         nowPL.HurtAc = 0;
         PK = false;
         GameObject DB = GameObject
-            .Find(RuntimeServices.op_Addition(MonsterName, "(Clone)"))
+            .Find(MonsterName + "(Clone)")
             .transform.gameObject;
         mouseclick.ATKTips = false;
         // Waits an extra second while the hero's skill is playing, then fades the monster.
@@ -253,7 +252,7 @@ public class MonsterCard : MonsterClass
             yield return new WaitForSeconds(1);
             if (DB)
                 ((UITweener)GameObject
-                    .Find(RuntimeServices.op_Addition(MonsterName, "(Clone)"))
+                    .Find(MonsterName + "(Clone)")
                     .GetComponentInChildren(typeof(TweenAlpha))).PlayForward();
             yield return new WaitForSeconds(1);
             Object.Destroy(DB);
@@ -272,7 +271,7 @@ public class MonsterCard : MonsterClass
         {
             if (DB)
                 ((UITweener)GameObject
-                    .Find(RuntimeServices.op_Addition(MonsterName, "(Clone)"))
+                    .Find(MonsterName + "(Clone)")
                     .GetComponentInChildren(typeof(TweenAlpha))).PlayForward();
             yield return new WaitForSeconds(1);
             Object.Destroy(DB);

@@ -1,5 +1,5 @@
-// Small working replacement for the pieces of the UnityScript and Boo runtimes that the scripts
-// converted from UnityScript call: UnityScript's growable Array and Boo's string addition.
+// Small working replacement for the piece of the UnityScript runtime that the scripts converted
+// from UnityScript call: UnityScript's growable Array.
 using System.Collections.Generic;
 
 namespace UnityScript.Lang
@@ -11,14 +11,5 @@ namespace UnityScript.Lang
 		public void Add(object value) { items.Add(value); }
 		public int length { get { return items.Count; } }
 		public object this[int index] { get { return items[index]; } }
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		/// <summary>Boo's + on two values: strings are joined.</summary>
-		public static string op_Addition(string lhs, string rhs) { return lhs + rhs; }
 	}
 }
