@@ -27,9 +27,9 @@ public class MonsterCard : MonsterClass
 
     public Vector3 c;
 
-    public float lerp;
+    public float lerp = 0.1f;
 
-    public float speed;
+    public float speed = 0.5f;
 
     public GameTimer GTimer;
 
@@ -40,12 +40,6 @@ public class MonsterCard : MonsterClass
     public bool Boss;
 
     private bool reachedA;
-
-    public MonsterCard()
-    {
-        lerp = 0.1f;
-        speed = 0.5f;
-    }
 
     public override void Start()
     {
@@ -108,12 +102,9 @@ public class MonsterCard : MonsterClass
         Transform monsterTransform = GameObject
             .Find(MonsterName + "(Clone)").transform;
 
-        float parentX = parentTransform.position.x;
         Vector3 position = monsterTransform.position;
-        float newX;
-        position.x = newX = parentX;
-        Vector3 newPosition;
-        monsterTransform.position = newPosition = position;
+        position.x = parentTransform.position.x;
+        monsterTransform.position = position;
     }
 
     public override void Skill()
@@ -136,9 +127,8 @@ public class MonsterCard : MonsterClass
 
     public override void random()
     {
-        // The integer overload of Random.Range excludes the maximum, so damage is 3 or 4. Floor
-        // leaves these values unchanged.
-        nowAT = (int)Mathf.Floor(Random.Range(3, 5));
+        // The integer overload of Random.Range excludes the maximum, so damage is 3 or 4.
+        nowAT = Random.Range(3, 5);
         StartCoroutine_Auto(nowPL.BloodDown(nowAT));
         ((Transform)Object.Instantiate(MonsterATK[0])).parent = HitParent;
 
@@ -260,7 +250,7 @@ public class MonsterCard : MonsterClass
             {
                 testbutton.BossDie = true;
                 GameObject
-                    .Find("BossBlood").transform.gameObject.SetActive(false);
+                    .Find("BossBlood").SetActive(false);
             }
 
             // Notifies the main script after the object is destroyed.
@@ -279,7 +269,7 @@ public class MonsterCard : MonsterClass
             {
                 testbutton.BossDie = true;
                 GameObject
-                    .Find("BossBlood").transform.gameObject.SetActive(false);
+                    .Find("BossBlood").SetActive(false);
             }
 
             MainSC.TransMonsCheck();
@@ -313,8 +303,8 @@ public class MonsterCard : MonsterClass
 
         // Within 0.05 of a, the card turns toward b, and within 0.05 of b back toward a; in
         // between it keeps its way.
-        if (!(distA >= 0.05f)) reachedA = true;
-        if (!(distB >= 0.05f)) reachedA = false;
+        if (distA < 0.05f) reachedA = true;
+        if (distB < 0.05f) reachedA = false;
         if (!reachedA)
             transform.position =
                 Vector3.Lerp(transform.position, a, lerp);
