@@ -56,7 +56,7 @@ public class GOD : MonoBehaviour
 		public virtual void Start ()
 		{
 		
-			StartCoroutine_Auto(Timer(0));
+			StartCoroutine(Timer(0));
 		}
 		
 		// Update is called once per frame
@@ -182,7 +182,7 @@ public class GOD : MonoBehaviour
 			
 
 
-			StartCoroutine_Auto(Timer(PicNum));
+			StartCoroutine(Timer(PicNum));
 		}
 
 

@@ -68,13 +68,13 @@ public class MonsterCard : MonsterClass
         if (FightSystem.ATKSwitch)
         {
             NowType = "PK";
-            StartCoroutine_Auto(PlayTimer(AniATKTimer, NowType));
+            StartCoroutine(PlayTimer(AniATKTimer, NowType));
             yield break;
         }
 
         // Waits for the game timer to resume before the attack goes ahead.
         if (!GameTimer.TimerSwitch)
-            yield return StartCoroutine_Auto(GTimer.TimeStop());
+            yield return StartCoroutine(GTimer.TimeStop());
 
         NowType = "Attack";
 
@@ -83,7 +83,7 @@ public class MonsterCard : MonsterClass
         {
             random();
             MonsterAni.SetBool("Attack", true);
-            StartCoroutine_Auto(PlayTimer(AniATKTimer, NowType));
+            StartCoroutine(PlayTimer(AniATKTimer, NowType));
             Object.Instantiate(SKillAni[0]);
             // Shakes the hero for 0.5 s, then snaps it back into place.
             nowPL.HurtAc = 1;
@@ -116,7 +116,7 @@ public class MonsterCard : MonsterClass
     {
         // Coming back from a PK attack, this restarts the cooldown. It is the only path that
         // restarts it while ATKSwitch is set.
-        if (NowType == "PK") StartCoroutine_Auto(clear());
+        if (NowType == "PK") StartCoroutine(clear());
         NowType = "Standby";
         if (MonsterAni)
         {
@@ -129,7 +129,7 @@ public class MonsterCard : MonsterClass
     {
         // The integer overload of Random.Range excludes the maximum, so damage is 3 or 4.
         nowAT = Random.Range(3, 5);
-        StartCoroutine_Auto(nowPL.BloodDown(nowAT));
+        StartCoroutine(nowPL.BloodDown(nowAT));
         ((Transform)Object.Instantiate(MonsterATK[0])).parent = HitParent;
 
         // Each poison target gets the same damage roll. Empty slots are skipped.
@@ -143,15 +143,15 @@ public class MonsterCard : MonsterClass
                 .GetComponentInChildren(typeof(PlayerCard));
 
             if (poison1)
-                StartCoroutine_Auto(poison1.BloodDown(nowAT));
+                StartCoroutine(poison1.BloodDown(nowAT));
             if (poison2)
-                StartCoroutine_Auto(poison2.BloodDown(nowAT));
+                StartCoroutine(poison2.BloodDown(nowAT));
 
             ((Transform)Object.Instantiate(MonsterATK[1])).parent = HitParent;
             ((Transform)Object.Instantiate(MonsterATK[2])).parent = HitParent;
         }
 
-        StartCoroutine_Auto(clear());
+        StartCoroutine(clear());
     }
 
     public override void PKTime()
@@ -204,13 +204,13 @@ public class MonsterCard : MonsterClass
         PK = true;
         yield return new WaitForSeconds(0.5f);
         // The loop stops once the lead hero has no health left.
-        if (nowPL.PlayerBlood > 0) StartCoroutine_Auto(Attack());
+        if (nowPL.PlayerBlood > 0) StartCoroutine(Attack());
     }
 
     public override IEnumerator BloodDown(int b)
     {
         if (!GameTimer.TimerSwitch)
-            yield return StartCoroutine_Auto(GTimer.TimeStop());
+            yield return StartCoroutine(GTimer.TimeStop());
 
         MonsterAni.SetBool("Strick", true);
         MonsterBlood = MonsterBlood - b;
@@ -221,7 +221,7 @@ public class MonsterCard : MonsterClass
         if (MonsterBlood <= 0)
             if (!DieYet)
             {
-                StartCoroutine_Auto(Die());
+                StartCoroutine(Die());
                 DieYet = true;
             }
             else

@@ -90,7 +90,7 @@ public class PlayerCard : MonoBehaviour {
 				((FightSystem)GameObject.Find("UI Script").transform.GetComponentInChildren(typeof(FightSystem))).ReadyStart();
 			}
 		} else {
-			yield return StartCoroutine_Auto(monster.BloodDown(MyStory[0] - monster.MonsterDEF));
+			yield return StartCoroutine(monster.BloodDown(MyStory[0] - monster.MonsterDEF));
 		}
 	}
 
@@ -105,7 +105,7 @@ public class PlayerCard : MonoBehaviour {
 		show.Inter();
 		MonsterCard monster = FrontMonster();
 		if (monster)
-			StartCoroutine_Auto(monster.BloodDown(MyStory[1] - monster.MonsterDEF));
+			StartCoroutine(monster.BloodDown(MyStory[1] - monster.MonsterDEF));
 		yield return new WaitForSeconds(1.5f);
 		show.Outer();
 		PlayerNow = "Standby";
@@ -120,7 +120,7 @@ public class PlayerCard : MonoBehaviour {
 	/// </summary>
 	public virtual IEnumerator BloodDown(int b) {
 		if (!GameTimer.TimerSwitch)
-			yield return StartCoroutine_Auto(GTimer.TimeStop());
+			yield return StartCoroutine(GTimer.TimeStop());
 		PlayerBlood = Mathf.Max(PlayerBlood - b, 0);
 		if (PlayerBlood == 0 && transform.parent.name != "inPos01")
 			Destroy(gameObject);

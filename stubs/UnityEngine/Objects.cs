@@ -172,8 +172,6 @@ namespace UnityEngine
 			return co;
 		}
 
-		public Coroutine StartCoroutine_Auto(System.Collections.IEnumerator routine) { return StartCoroutine(routine); }
-
 		public Coroutine StartCoroutine(string methodName)
 		{
 			Coroutine co = StartCoroutine((System.Collections.IEnumerator)Engine.Call(this, Engine.Method(GetType(), methodName)));
