@@ -28,14 +28,14 @@ public static class PlayerPrefsReader {
 		}
 		set {
 			// The widths come from the maximum values: 4 digits for IDs, 2 for levels.
-			int xID = 9999.ToString ().Length;
-			int xLevel = 99.ToString ().Length;
+			int xID = idAndLevel.maxID.ToString ().Length;
+			int xLevel = idAndLevel.maxLevel.ToString ().Length;
 			string result = xID.ToString () + xLevel.ToString ();
 			for (int i = 0; i < value.Length; i++) {
 				// Out-of-range values are clamped, not rejected, so every entry keeps its fixed
 				// width.
-				result += Mathf.Clamp (value [i].id, 1, 9999).ToString ("D" + xID.ToString ());
-				result += Mathf.Clamp (value [i].level, 1, 99).ToString ("D" + xLevel.ToString ());
+				result += Mathf.Clamp (value [i].id, idAndLevel.minID, idAndLevel.maxID).ToString ("D" + xID.ToString ());
+				result += Mathf.Clamp (value [i].level, idAndLevel.minLevel, idAndLevel.maxLevel).ToString ("D" + xLevel.ToString ());
 			}
 			Debug.Log (result);
 			PlayerPrefs.SetString ("Boxs", result);
