@@ -96,9 +96,9 @@ public class LevelMapSwitch : MonoBehaviour
 
 	void SwitchButtonMap (int nowLV)
 	{
-		foreach (UIButton map in levelButton)
+		foreach (UIButton button in levelButton)
 		{
-			map.isEnabled = false;
+			button.isEnabled = false;
 		}
 
         // Enables the first nowLV buttons, so nowLV must not exceed levelButton.Length.

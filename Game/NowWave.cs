@@ -39,38 +39,37 @@ public class NowWave : MonoBehaviour
 
 		//最現在的怪物放到陣列裡面
 		string MonsName = StageData.dataList[PlayerPrefsReader.goLevel].MonsName1 ; 
-		// The separator is the first character of the string, a comma. An empty MonsName still
-		// gives one empty entry.
-		string[] monsSplit = MonsName.Split( ","[0]);
-		foreach(string url in monsSplit){
-			Debug.Log(url);
-			wave1.Add(url);
+		// An empty MonsName still gives one empty entry.
+		string[] monsSplit = MonsName.Split(',');
+		foreach(string monsterName in monsSplit){
+			Debug.Log(monsterName);
+			wave1.Add(monsterName);
 		}
 		MonsName = StageData.dataList[PlayerPrefsReader.goLevel].MonsName2 ; 
-		monsSplit = MonsName.Split( ","[0]);
-		foreach(string url2 in monsSplit){
-			Debug.Log(url2);
-			wave2.Add(url2);
+		monsSplit = MonsName.Split(',');
+		foreach(string monsterName in monsSplit){
+			Debug.Log(monsterName);
+			wave2.Add(monsterName);
 		}
 		MonsName = StageData.dataList[PlayerPrefsReader.goLevel].MonsName3 ; 
-		monsSplit = MonsName.Split( ","[0]);
-		foreach(string url3 in monsSplit){
-			Debug.Log(url3);
-			wave3.Add(url3);
+		monsSplit = MonsName.Split(',');
+		foreach(string monsterName in monsSplit){
+			Debug.Log(monsterName);
+			wave3.Add(monsterName);
 		}
 		// Waves 4 and 5 are filled only on boss stages, and the boss name is added last, to wave5.
 		if(LastWave==6){
 			MonsName = StageData.dataList[PlayerPrefsReader.goLevel].MonsName4 ; 
-			monsSplit = MonsName.Split( ","[0]);
-			foreach(string url4 in monsSplit){
-				Debug.Log(url4);
-				wave4.Add(url4);
+			monsSplit = MonsName.Split(',');
+			foreach(string monsterName in monsSplit){
+				Debug.Log(monsterName);
+				wave4.Add(monsterName);
 			}
 			MonsName = StageData.dataList[PlayerPrefsReader.goLevel].MonsName5 ; 
-			monsSplit = MonsName.Split( ","[0]);
-			foreach(string url5 in monsSplit){
-				Debug.Log(url5);
-				wave5.Add(url5);
+			monsSplit = MonsName.Split(',');
+			foreach(string monsterName in monsSplit){
+				Debug.Log(monsterName);
+				wave5.Add(monsterName);
 			}
 			MonsName = StageData.dataList[PlayerPrefsReader.goLevel].BossName;
 			wave5.Add(MonsName);

@@ -13,12 +13,12 @@ public class SpecialSummon : MonoBehaviour
     {
         // The static array is copied into a list because an array cannot grow.
         List<idAndLevel> idAndLevelList = new List<idAndLevel>(PlayerPrefsReader.idAndLevels); // 取出原先的資料
-        idAndLevel newIDAndLevelList = new idAndLevel(RandomID(), RandomLevel()); // 建立新的id與等级
-        idAndLevelList.Add(newIDAndLevelList); // 加入列表
+        idAndLevel newIDAndLevel = new idAndLevel(RandomID(), RandomLevel()); // 建立新的id與等级
+        idAndLevelList.Add(newIDAndLevel); // 加入列表
         PlayerPrefsReader.idAndLevels = idAndLevelList.ToArray(); // 重新塞回靜態值
         // This is set before ActiveInformation, so it already holds the new id when the view
         // opens.
-        PlayerPrefsReader.informationID = newIDAndLevelList.id; // 要求
+        PlayerPrefsReader.informationID = newIDAndLevel.id; // 要求
         GUIControler.theOneGUIControler.ActiveInformation();
     }
     private int RandomID()
