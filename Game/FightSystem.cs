@@ -110,9 +110,8 @@ public class FightSystem : MonoBehaviour
 		// Taps alternate: two counted taps move the view 0.2 each, then taps only lower the count,
 		// so fast tapping is throttled.
 		if(ClickNum<2){
-			float newX = fightView.position.x +0.2f;
 			Vector3 viewPos = fightView.position;
-			viewPos.x = newX;
+			viewPos.x += 0.2f;
 			fightView.position = viewPos;
 			ClickNum +=1;
 		}
@@ -125,9 +124,8 @@ public class FightSystem : MonoBehaviour
 		MonSwit = false;
 		if(ATKSwitch){
 			// Each monster step pulls 0.05 every 0.1 seconds, about 0.5 units per second.
-			float newX = fightView.position.x -0.05f;
 			Vector3 viewPos = fightView.position;
-			viewPos.x = newX;
+			viewPos.x -= 0.05f;
 			fightView.position = viewPos;
 			StartCoroutine(clock());
 		}

@@ -76,20 +76,15 @@ public class GOD : MonoBehaviour
 
 		public virtual void whatPic(int N)
 		{
-			float num_a;
 		// The int overload excludes the max, so this yields 1 to 10.
-		num_a = Mathf.Floor (Random.Range (1, 11));
-		TransPic ((int)num_a);
+		TransPic (Random.Range (1, 11));
 
 		}
 
 		public virtual void ClickGod()
 		{
-			float num2;
 			// This yields 18 or 19 only.
-			num2 = Mathf.Floor (Random.Range (18, 20));
-
-			TransPic ((int)num2);
+			TransPic (Random.Range (18, 20));
 		}
 
 		public virtual void TransPic(int PicNum)

@@ -115,8 +115,7 @@ public class mouseclick : MonoBehaviour
 	public virtual void CloseTip (int DeadOne){
 		if(DeadOne==2){
 			Debug.Log("2DEAD");
-			var CloseAtk = ATKTip02.gameObject;
-			Destroy(CloseAtk);
+			Destroy(ATKTip02.gameObject);
 		}
 		// Slot two's marker is destroyed, while slot three's is only deactivated.
 		if(DeadOne==3)ATKTip03.gameObject.SetActive (false);

@@ -32,10 +32,9 @@ public class move : MonoBehaviour
 			StartMove=false;
 			// Arrival turns the on-screen attack markers back on.
 			mouseclick.ATKTips=true; //畫面上的箭頭開啟
-			if(isMonster==true&&inXYZ.transform.childCount>0){
-				(inXYZ.transform.GetChild(0)).parent =atXYZ;
-				MonsterCard M = null;
-				M=GameObject.Find((atXYZ.transform).name).GetComponentInChildren(typeof(MonsterCard)) as MonsterCard;
+			if(isMonster==true&&inXYZ.childCount>0){
+				inXYZ.GetChild(0).parent =atXYZ;
+				MonsterCard M=GameObject.Find(atXYZ.name).GetComponentInChildren(typeof(MonsterCard)) as MonsterCard;
 				M.MonsterAni.speed =1;
 				// The one-second wait lets the monster's animation run before its attack begins.
 				yield return new WaitForSeconds(1);
